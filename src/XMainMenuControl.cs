@@ -140,7 +140,7 @@ public class XMainMenuControl : MonoBehaviour
     if (XCareerCar != 0)
     {
       //Set prefs - game to start in garage mode
-      PlayerPrefs.SetString("XGarageMode", "XCareerGarage");
+      PlayerPrefs.SetString("XGarageMode", "XCareerMode");
       // "XGarageMode" and "XPlayMode" tell the garage scene which flow it is in; "XGoingToScene"
       // picks the scene inside the master scene.
       PlayerPrefs.SetString("XPlayMode", "XCareerGarage");
@@ -675,8 +675,7 @@ public class XMainMenuControl : MonoBehaviour
     {
       //The player entered a name. Save the new player
       PlayerPrefs.SetString("XPlayerName", XPlayerNameInput.GetComponent<Text>().text);
-      // A new career starts at level 1 with 20000 stored cash, while the fields below are set to
-      // 10000, so the screen and PlayerPrefs disagree until the next Start reload.
+      // A new career starts at level 1 with 20000 cash, stored here and set in the fields below.
       PlayerPrefs.SetInt("XPlayerLevel", 1);
       PlayerPrefs.SetInt("XPlayerCash", 20000);
       
@@ -693,7 +692,7 @@ public class XMainMenuControl : MonoBehaviour
       XCareerMenuPanel.SetActive(true);
       
       //Setup player
-      XPlayerCash = 10000;
+      XPlayerCash = 20000;
       XPlayerLevel = 1;
     }
   }
