@@ -236,10 +236,30 @@ public static class XHost
   static void XSet(string XLeft, string XValue)
   {
     string[] XNames = XLeft.Split('.');
+    //PlayerPrefs.KEY=value saves an int or a string, as an earlier session would have
+    if (XNames[0] == "PlayerPrefs")
+    {
+      if (int.TryParse(XValue, out int XNumber))
+      {
+        PlayerPrefs.SetInt(XNames[1], XNumber);
+      }
+      else
+      {
+        PlayerPrefs.SetString(XNames[1], XValue);
+      }
+      return;
+    }
+    
     GameObject XObject = XFind(XNames[0]);
     if (XNames.Length == 1)
     {
       XObject.GetComponent<Text>().text = XValue;
+      return;
+    }
+    //Object.active=true|false shows or hides it, as the scene's editor would have set it
+    if (XNames[1] == "active")
+    {
+      XObject.SetActive(bool.Parse(XValue));
       return;
     }
     
