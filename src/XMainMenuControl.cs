@@ -139,6 +139,9 @@ public class XMainMenuControl : MonoBehaviour
     //Direct
     if (XCareerCar != 0)
     {
+      //Flip the difference
+      PlayerPrefs.SetInt("XReturnToMainScreenOnExit", 0);
+    
       //Set prefs - game to start in garage mode
       PlayerPrefs.SetString("XGarageMode", "XCareerMode");
       // "XGarageMode" and "XPlayMode" tell the garage scene which flow it is in; "XGoingToScene"
@@ -154,6 +157,9 @@ public class XMainMenuControl : MonoBehaviour
   //Start quick race
   public void XStartQuickRace()
   {
+    //Flip the difference
+    PlayerPrefs.SetInt("XReturnToMainScreenOnExit", 1);
+    
     //Set prefs - game to start in quick race mode
     PlayerPrefs.SetString("XGarageMode", "XQuickRace");
     // Only the circuit and drift indices are stored; "XSelectedSprint" is never written to
