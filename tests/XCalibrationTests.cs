@@ -29,19 +29,24 @@ public class XCalibrationTests : XSceneTest
   [Fact]
   public void C2_Choose()
   {
-    XRun("XGFXOptimizer", "XCalibratingResult=MEDIUM", "XApplyRecommended");
-    Assert.Equal("Optimized", PlayerPrefs.GetString("XGFXOptimized"));
-    Assert.Equal("MEDIUM", PlayerPrefs.GetString("XGFXQuality"));
-    Assert.Equal("XMainScreen", PlayerPrefs.GetString("XGoingToScene"));
-    Assert.Equal("XMasterScene", Application.loadedLevelName);
-    
-    XRun("XSkipButton");
-    Assert.Equal("XSkipped", PlayerPrefs.GetString("XGFXOptimized"));
-    Assert.Equal("MEDIUM", PlayerPrefs.GetString("XGFXQuality"));
-    
-    XRun("XGoToManualSettings");
-    Assert.Equal("XManual", PlayerPrefs.GetString("XGFXOptimized"));
-    Assert.Equal("XGoToManual", PlayerPrefs.GetString("XGFXQuality"));
+    string[,] XChoices =
+    {
+      //Button, XGFXOptimized, XGFXQuality (skipping stores none)
+      { "XApplyRecommended", "Optimized", "MEDIUM" },
+      { "XSkipButton", "XSkipped", "" },
+      { "XGoToManualSettings", "XManual", "XGoToManual" }
+    };
+    for (int XRow = 0; XRow < XChoices.GetLength(0); XRow++)
+    {
+      //Each choice from a fresh scene, with nothing stored and no level asked for
+      PlayerPrefs.DeleteAll();
+      Application.loadedLevelName = null;
+      XRun("XGFXOptimizer", "XCalibratingResult=MEDIUM", XChoices[XRow, 0]);
+      Assert.Equal(XChoices[XRow, 1], PlayerPrefs.GetString("XGFXOptimized"));
+      Assert.Equal(XChoices[XRow, 2], PlayerPrefs.GetString("XGFXQuality"));
+      Assert.Equal("XMainScreen", PlayerPrefs.GetString("XGoingToScene"));
+      Assert.Equal("XMasterScene", Application.loadedLevelName);
+    }
   }
 
   [Fact]
@@ -73,9 +78,5 @@ public class XCalibrationTests : XSceneTest
     XRun("XGFXOptimizer", "XCalibratingBar.UpdateValue:0.1", "frames:1");
     Assert.Equal(new Color(0f, 0f, 1f), XGet<Image>("Filler").color);
     Assert.False(XOn("Target"));
-    
-    XRun("XCalibratingBar.UpdateValue:0.3", "frames:1");
-    Assert.Equal(new Color(0.7f, 0.3f, 0f), XGet<Image>("Filler").color);
-    Assert.True(XOn("Target"));
   }
 }

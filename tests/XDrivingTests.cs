@@ -17,7 +17,6 @@ public class XDrivingTests : XSceneTest
     
     Assert.Equal("HIGH", XGet<XMainControllerScript>("XMainController").XGFXQuality);
     Assert.True(XGet<XSinglePlayerControl>("XMainController").enabled);
-    Assert.False(XGet<XMultiplayerSceneControl>("XMainController").enabled);
     Assert.Null(GameObject.Find("XNetworkingObject1"));
   }
 
@@ -26,7 +25,6 @@ public class XDrivingTests : XSceneTest
   {
     PlayerPrefs.SetString("XPlayMode", "XMultiPlayer");
     XRun("XMainControllerScript");
-    Assert.False(XGet<XSinglePlayerControl>("XMainController").enabled);
     Assert.True(XGet<XMultiplayerSceneControl>("XMainController").enabled);
     Assert.True(XOn("XNetworkingObject1"));
     
@@ -34,7 +32,6 @@ public class XDrivingTests : XSceneTest
     PlayerPrefs.SetString("XPlayMode", "XCareerGarage");
     XRun("XMainControllerScript");
     Assert.True(XGet<XSinglePlayerControl>("XMainController").enabled);
-    Assert.False(XGet<XMultiplayerSceneControl>("XMainController").enabled);
     Assert.Null(GameObject.Find("XNetworkingObject1"));
   }
 

@@ -157,26 +157,26 @@ public class XGarageTests : XSceneTest
   [Fact]
   public void G7_Paint()
   {
-    XRun("XGarageControl", "XBodyPaintsButton", "XColorPicker.XSelectedColor=1,0,0", "frames:1");
+    Color XPicked = new Color(0.2f, 0.4f, 0.6f);
+    XRun("XGarageControl", "XBodyPaintsButton", "XColorPicker.XSelectedColor=0.2,0.4,0.6", "frames:1");
     Assert.True(XOn("XBodyPaintPanel"));
     Assert.False(XOn("XPaintPanel"));
-    Assert.Equal(new Color(1f, 0f, 0f), XBody("XPlayerCar1"));
+    Assert.Equal(XPicked, XBody("XPlayerCar1"));
     
     XRun("XApplySelectedColorButton", "XColorPicker.XSelectedColor=0,0,1", "frames:1");
-    Assert.Equal(1f, PlayerPrefs.GetFloat("XCar1ColorR"));
-    Assert.Equal(0f, PlayerPrefs.GetFloat("XCar1ColorB"));
+    Assert.Equal(XPicked, new Color(PlayerPrefs.GetFloat("XCar1ColorR"), PlayerPrefs.GetFloat("XCar1ColorG"), PlayerPrefs.GetFloat("XCar1ColorB")));
     Assert.Equal(new Color(0f, 0f, 1f), XBody("XPlayerCar1"));
     
     //Cancel brings the saved colour back
     XRun("XCancelSelectedColorButton");
-    Assert.Equal(new Color(1f, 0f, 0f), XBody("XPlayerCar1"));
-    Assert.Equal(new Color(1f, 0f, 0f), XGet<ColorPicker>("XColorPicker").XSelectedColor);
+    Assert.Equal(XPicked, XBody("XPlayerCar1"));
+    Assert.Equal(XPicked, XGet<ColorPicker>("XColorPicker").XSelectedColor);
     
     //Once the paint panel is closed the picked colour is not shown
     XRun("XBodyPaintsBack", "XColorPicker.XSelectedColor=0,1,0", "frames:1");
     Assert.True(XOn("XPaintPanel"));
     Assert.False(XOn("XBodyPaintPanel"));
-    Assert.Equal(new Color(1f, 0f, 0f), XBody("XPlayerCar1"));
+    Assert.Equal(XPicked, XBody("XPlayerCar1"));
     
     XRun("XNonPearlPaints");
     Assert.False(XOn("XPearlEffectsPanel"));
@@ -277,23 +277,26 @@ public class XGarageTests : XSceneTest
   [Fact]
   public void G10_EscapeLeavesTheGarage()
   {
-    XRun("XMainMenuControl", "XGarage", "XGarageControl");
+    //A quick race player on a new profile goes back to the main screen
+    XRun("XMainMenuControl", "XStartQuickRace", "XGarageControl");
+    //The garage's Start has stored the main screen already
+    PlayerPrefs.SetString("XGoingToScene", "XGarageScene");
     Application.loadedLevelName = null;
     XRun("frames:1");
     Assert.Null(Application.loadedLevelName);
     
     XRun("key:Escape", "frames:1");
     Assert.Equal("XMainScreen", PlayerPrefs.GetString("XGoingToScene"));
-    Assert.Equal("XQuickRaceGarage", PlayerPrefs.GetString("XPlayMode"));
+    Assert.Equal("XQuickRace", PlayerPrefs.GetString("XPlayMode"));
     Assert.Equal("XMasterScene", Application.loadedLevelName);
   }
 
   [Fact]
   public void ExitGarageBySavedReturn()
   {
-    XRun("XGarageControl");
-    PlayerPrefs.SetInt("XReturnToMainScreenOnExit", 0);
-    XRun("XExitGarage");
+    //The career garage goes on to the career free ride, after the menu's garage too
+    PlayerPrefs.SetInt("XCareerCar", 1);
+    XRun("XMainMenuControl", "XGarage", "XCareerGarageButton", "XGarageControl", "XExitGarage");
     Assert.Equal("XCareerFreeRide", PlayerPrefs.GetString("XPlayMode"));
     Assert.Equal("XCareerFreeRide", PlayerPrefs.GetString("XGoingToScene"));
     Assert.Equal("XMasterScene", Application.loadedLevelName);
