@@ -101,8 +101,8 @@ public class XMainMenuControl : MonoBehaviour
     {
       //Set prefs - game to start in free roam mode
       PlayerPrefs.SetString("XPlayMode", "XCareerFreeRide");
-      // Setting "XGoingToScene" here does not load a scene; the choice is carried on by the single
-      // or multiplayer buttons, which set "XPlayMode" and "XGoingToScene" again before loading.
+      // Setting "XGoingToScene" here does not load a scene; the single or multiplayer buttons load
+      // it and keep "XPlayMode" and "XGoingToScene" as set here.
       PlayerPrefs.SetString("XGoingToScene", "XCareerFreeRide");
       
       //Turn on free ride writing
@@ -162,8 +162,6 @@ public class XMainMenuControl : MonoBehaviour
     
     //Set prefs - game to start in quick race mode
     PlayerPrefs.SetString("XGarageMode", "XQuickRace");
-    // Only the circuit and drift indices are stored; "XSelectedSprint" is never written to
-    // PlayerPrefs.
     PlayerPrefs.SetString("XPlayMode", "XQuickRace");
     
     //Which race?
@@ -174,6 +172,9 @@ public class XMainMenuControl : MonoBehaviour
     
     //Which drift
     PlayerPrefs.SetInt("XSelectedDrift", XSelectedDrift);
+    
+    //Which sprint
+    PlayerPrefs.SetInt("XSelectedSprint", XSelectedSprint);
     
     //Set prefs - scene to go to
     PlayerPrefs.SetString("XGoingToScene", "XGarageScene");
@@ -434,6 +435,9 @@ public class XMainMenuControl : MonoBehaviour
     
     //Turn on drift panel
     XQuickDriftPanel.SetActive(true);
+    
+    //Update the circuit panel
+    XUpdateDriftPanel();
   }
   
   //Function
@@ -472,6 +476,9 @@ public class XMainMenuControl : MonoBehaviour
     
     //Turn on circuit panel
     XQuickCircuitPanel.SetActive(true);
+    
+    //Update the circuit panel
+    XUpdateCircuitPanel();
   }
   
   //Function
@@ -635,6 +642,9 @@ public class XMainMenuControl : MonoBehaviour
     
     //Switch off single or multi panel
     XSingleOrMultiplayerPanel.SetActive(false);
+    
+    //Drop the scene a career free ride set
+    PlayerPrefs.SetString("XGoingToScene", "XMainScreen");
   }
   
   //Object
@@ -642,6 +652,14 @@ public class XMainMenuControl : MonoBehaviour
   {
     //Flip the difference
     PlayerPrefs.SetInt("XReturnToMainScreenOnExit", 1);
+    
+    //A career free ride keeps the mode and scene it set
+    if (PlayerPrefs.GetString("XGoingToScene") != "XMainScreen")
+    {
+      //Take user there
+      Application.LoadLevel("XMasterScene");
+      return;
+    }
     
     //Set prefs
     PlayerPrefs.SetString("XGarageMode", "XQuickRace");
@@ -661,6 +679,14 @@ public class XMainMenuControl : MonoBehaviour
   {
     //Flip the difference
     PlayerPrefs.SetInt("XReturnToMainScreenOnExit", 1);
+    
+    //A career free ride keeps the mode and scene it set
+    if (PlayerPrefs.GetString("XGoingToScene") != "XMainScreen")
+    {
+      //Take user there
+      Application.LoadLevel("XMasterScene");
+      return;
+    }
     
     //Set prefs
     PlayerPrefs.SetString("XGarageMode", "XQuickRace");

@@ -63,6 +63,9 @@ public class XMainMenuTests : XSceneTest
     Assert.Equal("", PlayerPrefs.GetString("XPlayMode"));
     Assert.False(XOn("XCareerMenuPanel"));
     Assert.True(XOn("XSingleOrMultiplayerPanel"));
+    XRun("XSinglePlayer");
+    Assert.Equal("XCarLot", PlayerPrefs.GetString("XGoingToScene"));
+    Assert.Equal("XMasterScene", Application.loadedLevelName);
     
     PlayerPrefs.SetInt("XCareerCar", 1);
     XRun("XMainMenuControl", "XCareerFreeRideButton");
@@ -71,6 +74,14 @@ public class XMainMenuTests : XSceneTest
     Assert.Equal("FREE RIDE", XText("XMainScreenTitle1"));
     Assert.False(XOn("XCareerMenuPanel"));
     Assert.True(XOn("XSingleOrMultiplayerPanel"));
+    XRun("XMultiPlayer");
+    Assert.Equal("XCareerFreeRide", PlayerPrefs.GetString("XGoingToScene"));
+    Assert.Equal("XCareerFreeRide", PlayerPrefs.GetString("XPlayMode"));
+    
+    //Going back drops the career's scene for a quick free ride
+    XRun("XMainMenuControl", "XCareerFreeRideButton", "XBackToQuickRacePanel", "XFreeRide", "XSinglePlayer");
+    Assert.Equal("XGarageScene", PlayerPrefs.GetString("XGoingToScene"));
+    Assert.Equal("XSinglePlayer", PlayerPrefs.GetString("XPlayMode"));
   }
 
   [Fact]
@@ -147,6 +158,13 @@ public class XMainMenuTests : XSceneTest
     XRun("XPreviousDrift");
     Assert.Equal("FOREST CIRCUIT", XText("XCircuitName"));
     
+    //Opening a panel shows its own choice
+    XRun("XQuickCircuitButton");
+    Assert.Equal("INDUSTRIAL PARK CIRCUIT", XText("XCircuitName"));
+    XRun("XQuickCircuitBackButton", "XQuickDriftButton");
+    Assert.True(XOn("XTrack3"));
+    Assert.Equal("FOREST CIRCUIT", XText("XCircuitName"));
+    
     XRun("XNextSprint");
     Assert.Equal(2, XGet<XMainMenuControl>("XMainMenuControl").XSelectedSprint);
     XRun("XPreviousSprint");
@@ -174,13 +192,14 @@ public class XMainMenuTests : XSceneTest
   [Fact]
   public void M7_StartAQuickRace()
   {
-    XRun("XMainMenuControl", "QuickRace", "XQuickCircuitButton", "XNextCircuit", "XStartQuickRace");
+    XRun("XMainMenuControl", "QuickRace", "XQuickCircuitButton", "XNextCircuit", "XNextSprint", "XStartQuickRace");
     
     Assert.Equal("XQuickRace", PlayerPrefs.GetString("XGarageMode"));
     Assert.Equal("XQuickRace", PlayerPrefs.GetString("XPlayMode"));
     Assert.Equal("XQuickCircuit", PlayerPrefs.GetString("XRaceType"));
     Assert.Equal(2, PlayerPrefs.GetInt("XSelectedCircuit"));
     Assert.Equal(1, PlayerPrefs.GetInt("XSelectedDrift"));
+    Assert.Equal(2, PlayerPrefs.GetInt("XSelectedSprint"));
     Assert.Equal("XGarageScene", PlayerPrefs.GetString("XGoingToScene"));
     Assert.Equal("XMasterScene", Application.loadedLevelName);
   }
@@ -195,7 +214,8 @@ public class XMainMenuTests : XSceneTest
     Assert.Equal("XGarageScene", PlayerPrefs.GetString("XGoingToScene"));
     Assert.Equal("XMasterScene", Application.loadedLevelName);
     
-    XRun("XMultiPlayer");
+    //Back at the menu, the other choice
+    XRun("XMainMenuControl", "XFreeRide", "XMultiPlayer");
     Assert.Equal("XMultiPlayer", PlayerPrefs.GetString("XPlayMode"));
   }
 
