@@ -65,7 +65,7 @@ public static class XHost
     }
     else if (XStepText.StartsWith("key:"))
     {
-      Input.keysHeld.Add(Enum.Parse<KeyCode>(XStepText.Substring(4)));
+      Input.keysDown.Add(Enum.Parse<KeyCode>(XStepText.Substring(4)));
     }
     else if (XStepText.Contains('='))
     {
@@ -156,7 +156,7 @@ public static class XHost
           XBehaviour.GetType().GetMethod("Update", XAnyMethod, null, Type.EmptyTypes, null)?.Invoke(XBehaviour, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
       }
-      Input.keysHeld.Clear();
+      Input.keysDown.Clear();
     }
   }
 

@@ -561,16 +561,19 @@ public class XGarageControl : MonoBehaviour
 		{
 			case 1:
 				XSelectedBrakesQ1 = 1;
+				PlayerPrefs.SetInt("XSelectedBrakesQ1", XSelectedBrakesQ1);
 				XUpdateGarageSetup();
 				break;
 
 			case 2:
 				XSelectedBrakesQ2 = 1;
+				PlayerPrefs.SetInt("XSelectedBrakesQ2", XSelectedBrakesQ2);
 				XUpdateGarageSetup();
 				break;
 				
 			case 3:
 				XSelectedBrakesQ3 = 1;
+				PlayerPrefs.SetInt("XSelectedBrakesQ3", XSelectedBrakesQ3);
 				XUpdateGarageSetup();
 				break;
 		}
@@ -595,16 +598,19 @@ public class XGarageControl : MonoBehaviour
 		{
 			case 1:
 				XSelectedBrakesQ1 = 2;
+				PlayerPrefs.SetInt("XSelectedBrakesQ1", XSelectedBrakesQ1);
 				XUpdateGarageSetup();
 				break;
 
 			case 2:
 				XSelectedBrakesQ2 = 2;
+				PlayerPrefs.SetInt("XSelectedBrakesQ2", XSelectedBrakesQ2);
 				XUpdateGarageSetup();
 				break;
 				
 			case 3:
 				XSelectedBrakesQ3 = 2;
+				PlayerPrefs.SetInt("XSelectedBrakesQ3", XSelectedBrakesQ3);
 				XUpdateGarageSetup();
 				break;
 		}
@@ -629,16 +635,19 @@ public class XGarageControl : MonoBehaviour
 		{
 			case 1:
 				XSelectedBrakesQ1 = 3;
+				PlayerPrefs.SetInt("XSelectedBrakesQ1", XSelectedBrakesQ1);
 				XUpdateGarageSetup();
 				break;
 
 			case 2:
 				XSelectedBrakesQ2 = 3;
+				PlayerPrefs.SetInt("XSelectedBrakesQ2", XSelectedBrakesQ2);
 				XUpdateGarageSetup();
 				break;
 				
 			case 3:
 				XSelectedBrakesQ3 = 3;
+				PlayerPrefs.SetInt("XSelectedBrakesQ3", XSelectedBrakesQ3);
 				XUpdateGarageSetup();
 				break;
 		}
@@ -659,8 +668,8 @@ public class XGarageControl : MonoBehaviour
 	
 	/// <summary>
 	/// Every rim, spoiler and brake model is hidden first and then one of each is shown, so exactly
-	/// one of each is visible when the selection is in range and its object is set. Only the car 1
-	/// selections (Q1) are used here, whatever car is selected.
+	/// one of each is visible when the selection is in range and its object is set. The brakes are
+	/// those of the selected car 2 or 3, else of car 1; the spoiler and rims are car 1's (Q1).
 	/// </summary>
 	public void XUpdateGarageSetup()
 	{
@@ -748,7 +757,7 @@ public class XGarageControl : MonoBehaviour
 	
 	// A value outside 1 to 3 matches no case, so no brakes are shown; the same holds for the
 	// spoiler below.
-	switch (XSelectedBrakesQ1)
+	switch (XSelectedQuickRaceCar == 2 ? XSelectedBrakesQ2 : XSelectedQuickRaceCar == 3 ? XSelectedBrakesQ3 : XSelectedBrakesQ1)
 			{
 				case 1:
 					if (XBrakes1)
@@ -925,6 +934,7 @@ public class XGarageControl : MonoBehaviour
 		if (XSelectedRimsQ1 <13)
 			{
 			XSelectedRimsQ1 = XSelectedRimsQ1 + 1;
+			PlayerPrefs.SetInt("XSelectedRimsQ1", XSelectedRimsQ1);
 			XUpdateGarageSetup();
 			}	
 	}
@@ -936,6 +946,7 @@ public class XGarageControl : MonoBehaviour
 	if (XSelectedRimsQ1 >1)
 			{
 			XSelectedRimsQ1 = XSelectedRimsQ1 - 1;
+			PlayerPrefs.SetInt("XSelectedRimsQ1", XSelectedRimsQ1);
 			XUpdateGarageSetup();
 			}	
 	}
@@ -1524,33 +1535,31 @@ XQC7HasECU3 = PlayerPrefs.GetInt("XQC7HasECU3");
 XQC7HasECU4 = PlayerPrefs.GetInt("XQC7HasECU4");
 
 XQC1HasSuspension1 = PlayerPrefs.GetInt("XQC1HasSuspension1");
-// Each Suspension2 field reads the "...Suspension1" key, so it always holds the same value as
-// Suspension1 and the "...Suspension2" keys are never read here.
-XQC1HasSuspension2 = PlayerPrefs.GetInt("XQC1HasSuspension1");
+XQC1HasSuspension2 = PlayerPrefs.GetInt("XQC1HasSuspension2");
 XQC1HasSuspension3 = PlayerPrefs.GetInt("XQC1HasSuspension3");
 XQC1HasSuspension4 = PlayerPrefs.GetInt("XQC1HasSuspension4");
 XQC2HasSuspension1 = PlayerPrefs.GetInt("XQC2HasSuspension1");
-XQC2HasSuspension2 = PlayerPrefs.GetInt("XQC2HasSuspension1");
+XQC2HasSuspension2 = PlayerPrefs.GetInt("XQC2HasSuspension2");
 XQC2HasSuspension3 = PlayerPrefs.GetInt("XQC2HasSuspension3");
 XQC2HasSuspension4 = PlayerPrefs.GetInt("XQC2HasSuspension4");
 XQC3HasSuspension1 = PlayerPrefs.GetInt("XQC3HasSuspension1");
-XQC3HasSuspension2 = PlayerPrefs.GetInt("XQC3HasSuspension1");
+XQC3HasSuspension2 = PlayerPrefs.GetInt("XQC3HasSuspension2");
 XQC3HasSuspension3 = PlayerPrefs.GetInt("XQC3HasSuspension3");
 XQC3HasSuspension4 = PlayerPrefs.GetInt("XQC3HasSuspension4");
 XQC4HasSuspension1 = PlayerPrefs.GetInt("XQC4HasSuspension1");
-XQC4HasSuspension2 = PlayerPrefs.GetInt("XQC4HasSuspension1");
+XQC4HasSuspension2 = PlayerPrefs.GetInt("XQC4HasSuspension2");
 XQC4HasSuspension3 = PlayerPrefs.GetInt("XQC4HasSuspension3");
 XQC4HasSuspension4 = PlayerPrefs.GetInt("XQC4HasSuspension4");
 XQC5HasSuspension1 = PlayerPrefs.GetInt("XQC5HasSuspension1");
-XQC5HasSuspension2 = PlayerPrefs.GetInt("XQC5HasSuspension1");
+XQC5HasSuspension2 = PlayerPrefs.GetInt("XQC5HasSuspension2");
 XQC5HasSuspension3 = PlayerPrefs.GetInt("XQC5HasSuspension3");
 XQC5HasSuspension4 = PlayerPrefs.GetInt("XQC5HasSuspension4");
 XQC6HasSuspension1 = PlayerPrefs.GetInt("XQC6HasSuspension1");
-XQC6HasSuspension2 = PlayerPrefs.GetInt("XQC6HasSuspension1");
+XQC6HasSuspension2 = PlayerPrefs.GetInt("XQC6HasSuspension2");
 XQC6HasSuspension3 = PlayerPrefs.GetInt("XQC6HasSuspension3");
 XQC6HasSuspension4 = PlayerPrefs.GetInt("XQC6HasSuspension4");
 XQC7HasSuspension1 = PlayerPrefs.GetInt("XQC7HasSuspension1");
-XQC7HasSuspension2 = PlayerPrefs.GetInt("XQC7HasSuspension1");
+XQC7HasSuspension2 = PlayerPrefs.GetInt("XQC7HasSuspension2");
 XQC7HasSuspension3 = PlayerPrefs.GetInt("XQC7HasSuspension3");
 XQC7HasSuspension4 = PlayerPrefs.GetInt("XQC7HasSuspension4");
 
@@ -1640,12 +1649,11 @@ XQC7HasBrakes4 = PlayerPrefs.GetInt("XQC7HasBrakes4");
     }
 
     /// <summary>
-    /// GetKey is true on every frame the key is held, so XExitGarage can run on several frames
-    /// before the scene load takes effect.
+    /// GetKeyDown is true only on the frame the key goes down, so holding it runs XExitGarage once.
     /// </summary>
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))//BACK KEY 
+        if (Input.GetKeyDown(KeyCode.Escape))//BACK KEY 
         {
           XExitGarage();
         }

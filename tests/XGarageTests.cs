@@ -94,7 +94,10 @@ public class XGarageTests : XSceneTest
     Assert.True(XOn("XRims2"));
     Assert.False(XOn("XRims1"));
     
-    XRun("XPreviousRims");
+    //Each choice is kept for the next visit
+    XRun("XGarageControl");
+    Assert.True(XOn("XRims2"));
+    XRun("XPreviousRims", "XGarageControl");
     Assert.True(XOn("XRims1"));
     Assert.False(XOn("XRims2"));
   }
@@ -118,6 +121,12 @@ public class XGarageTests : XSceneTest
     XRun("XBrakesButtonBack");
     Assert.True(XOn("XPerformancePanel") && XOn("XRims1"));
     Assert.False(XOn("XBrakesPanel"));
+    
+    //Car 2 shows its own level, kept for the next visit
+    XRun("XNextCar", "XBrakesLevel3");
+    Assert.True(XOn("XBrakes3"));
+    XRun("XGarageControl");
+    Assert.Equal(3, PlayerPrefs.GetInt("XSelectedBrakesQ2"));
   }
 
   [Fact]

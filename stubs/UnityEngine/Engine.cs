@@ -16,14 +16,14 @@ namespace UnityEngine
     Escape
   }
 
-  //The keys held in this frame, set by the host
+  //The keys pressed down in this frame, set by the host
   public static class Input
   {
-    public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
+    public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
-    public static bool GetKey(KeyCode key)
+    public static bool GetKeyDown(KeyCode key)
     {
-      return keysHeld.Contains(key);
+      return keysDown.Contains(key);
     }
   }
 
