@@ -141,7 +141,7 @@ public class UIBarScript : MonoBehaviour
         RatioTxt.GetComponent<Text>().text = HP.ToString() + "/" + MaxHP.ToString();
 
         // Example: HP 30 of MaxHP 120 gives 0.25. A MaxHP of zero yields an infinite or NaN ratio.
-        NewValue = ((float)HP / (float)MaxHP);
+        NewValue = (float)HP / MaxHP;
         StartAnimate = true;
     }
     public void UpdateValue(float Percent)

@@ -265,7 +265,7 @@ public class XMainControllerScript : MonoBehaviour
       Debug.Log(XDistanceToPlayer.ToString());
       
       //Change distance text
-      XChallengeDistanceText.GetComponent<Text>().text = "DISTANCE \n" + (Mathf.FloorToInt(XDistanceToPlayer).ToString() + ""); //Floor to int and convert to string to hide real distance value from player
+      XChallengeDistanceText.GetComponent<Text>().text = "DISTANCE \n" + Mathf.FloorToInt(XDistanceToPlayer).ToString(); //Floor to int and convert to string to hide real distance value from player
     }
 	} 
 }
