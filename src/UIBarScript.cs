@@ -46,15 +46,15 @@ public class UIBarScript : MonoBehaviour
         PercentTxt = gameObject.transform.FindChild("PercentTxt").gameObject;
         RatioTxt = gameObject.transform.FindChild("RatioTxt").gameObject;
 
-        RectTransform FillerRest = Filler.transform as RectTransform; 
-        Mask0 = new Vector3(FillerRest.position.x, FillerRest.position.y, FillerRest.position.z);
+        RectTransform FillerRect = Filler.transform as RectTransform; 
+        Mask0 = new Vector3(FillerRect.position.x, FillerRect.position.y, FillerRect.position.z);
         if (FillStyle == FillStyles.horizontal)
         {          
-            Mask1 = new Vector3(FillerRest.position.x + FillerRest.rect.width, FillerRest.position.y, FillerRest.position.z);
+            Mask1 = new Vector3(FillerRect.position.x + FillerRect.rect.width, FillerRect.position.y, FillerRect.position.z);
         }
         else
         {
-            Mask1 = new Vector3(FillerRest.position.x, FillerRest.position.y + FillerRest.rect.height, FillerRest.position.z);
+            Mask1 = new Vector3(FillerRect.position.x, FillerRect.position.y + FillerRect.rect.height, FillerRect.position.z);
         }
     }
 	
@@ -80,16 +80,16 @@ public class UIBarScript : MonoBehaviour
 
         // Rebuilt from the mask every frame, replacing the Awake values. Example: mask x 200,
         // width 100, offset 0 gives Mask0 x 100, and Value 0.25 puts the filler at x 125.
-        RectTransform MaskRest = Mask.transform as RectTransform;
+        RectTransform MaskRect = Mask.transform as RectTransform;
         if (FillStyle == FillStyles.horizontal)
         {
-            Mask1 = new Vector3(MaskRest.position.x, MaskRest.position.y, MaskRest.position.z);
-            Mask0 = new Vector3(MaskRest.position.x - MaskRest.rect.width + MaskOffset, MaskRest.position.y, MaskRest.position.z);
+            Mask1 = new Vector3(MaskRect.position.x, MaskRect.position.y, MaskRect.position.z);
+            Mask0 = new Vector3(MaskRect.position.x - MaskRect.rect.width + MaskOffset, MaskRect.position.y, MaskRect.position.z);
         }
         else
         {
-            Mask1 = new Vector3(MaskRest.position.x, MaskRest.position.y, MaskRest.position.z);
-            Mask0 = new Vector3(MaskRest.position.x, MaskRest.position.y - MaskRest.rect.height + MaskOffset, MaskRest.position.z);       
+            Mask1 = new Vector3(MaskRect.position.x, MaskRect.position.y, MaskRect.position.z);
+            Mask0 = new Vector3(MaskRect.position.x, MaskRect.position.y - MaskRect.rect.height + MaskOffset, MaskRect.position.z);       
         }
 
         Value = Mathf.Lerp(Value, NewValue, Speed * Time.deltaTime);
